@@ -113,32 +113,4 @@ namespace DataStructuresNS
     {
         DVCT_Inbound, DVCT_Outbound, DVCT_Missed, DVCT_Invalid
     }
-
-
-    // *     * ***  *****   **  ***** ***
-    // **   **  *      *   *  * *    *
-    // * * * *   *     *   *  * ***  ***
-    // *  *  *   *    *    *  * *    *
-    // *  *  *  ***   *     ** *    ***
-
-    public class VSRClass
-    {
-        public VSRClass()
-        {
-            VSRbody = string.Empty;
-            fileName = string.Empty;
-        }
-
-        public VSRType vsrType;
-
-        public string timestamp;
-        public int lineNo;
-        public string fileName;
-
-        public string msi;
-        public int requestID;
-        public bool keyFrameRequest;
-        public int numOfEntries;
-        public string VSRbody;
-    }
 }

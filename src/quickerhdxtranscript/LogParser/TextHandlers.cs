@@ -8,7 +8,6 @@ using DataStructuresNS;
 using CommonNS;
 using FileParsingNS;
 using ConstantsNS;
-using GeneralFunctionsNS;
 using System.Text.RegularExpressions;
 using System.Globalization;
 
