@@ -349,6 +349,7 @@ namespace UIManagerNS
                         }
 
                         textBlockBorder.MouseLeftButtonDown += sipMsgTextBrdr_MouseLeftButtonDown;
+                        textBlockBorder.MouseRightButtonDown += SipMsgTextBrdr_MouseRightButtonDown;
                     }
                     else
                     {
