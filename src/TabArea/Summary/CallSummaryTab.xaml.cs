@@ -239,6 +239,7 @@ namespace RTOP_Analyzer
                 callSummaryTabUI.VDAOS = callSummaryStruct.VDAOS;
                 callSummaryTabUI.summaryDescription = callSummaryStruct.summaryDescription;
                 callSummaryTabUI.fallbackMode = callSummaryStruct.fallbackMode;
+                callSummaryTabUI.summaryCallID = callIDInst.callIDStr;
             }
 
         private void Summary_PreviewCanExecute(object sender, CanExecuteRoutedEventArgs e)
