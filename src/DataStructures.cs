@@ -254,6 +254,7 @@ namespace DataStructuresNS
             this.IsAvailable = d.IsAvailable;
             this.IsDefaultDevice = d.IsDefaultDevice;
             this.IsDefaultCommunicationsDevice = d.IsDefaultCommunicationsDevice;
+            this.DriverVersion = d.DriverVersion;
             this.Priority = d.Priority;
             this.CompositeIdentifier = d.CompositeIdentifier;
             this.CompositeDeviceName = d.CompositeDeviceName;

@@ -83,6 +83,8 @@ namespace FileParsingNS
 
             //From LOP file Logs the MediaEngine messages are Handled
             parseLOPLogFiles(ref bw);
+            if (fStream != null)
+                fStream.Close();
 
             //From Lync Logs, LyncSIP Messages are Handled - INVITE, 180, 200, 487, etc.,
             parseLyncLogFiles(ref bw);
@@ -197,6 +199,8 @@ namespace FileParsingNS
 
         private void loadNextFile()
         {
+            if (fStream != null)
+                fStream.Close();
             fStream = File.OpenText(allFiles[currentFileIndex]);
             currentParsingFileName = allFiles[currentFileIndex];
             currentLine = 0;
@@ -224,6 +228,7 @@ namespace FileParsingNS
                         if (str.Contains(Constants.Lync_Info_Data_Received) || str.Contains(Constants.Lync_Info_Sending_Packet))
                             Texthandlers.handleLyncMessages(ref str, ref loadStream);
                     }
+                    loadStream.Close();
                 } // if .Uccapilog
             } //end of foreach
         }

@@ -52,8 +52,8 @@ namespace CommonNS
             lock (m_lockItem)
             {
                 m_sw.WriteLine(sb.ToString());
+                m_sw.Flush();
             }
-            m_sw.Flush();
         }
     }
 }

@@ -65,9 +65,14 @@ namespace LOPManagerNS
                 }
                 catch (Exception Ex)
                 {
+                    System.Windows.Forms.MessageBox.Show(Ex.ToString(), "Exception Caught!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     m_log.Debug("DoWork | caught exception: {0}", Ex.ToString());
                     return;
                 }
+
+                //LOPParser.DoWork has shown its error and returns null when the logs could not be parsed
+                if (fileData == null)
+                    return;
 
                 _fileDataList.Add(fileData);
 

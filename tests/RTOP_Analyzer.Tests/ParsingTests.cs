@@ -206,7 +206,7 @@ namespace RTOP_Analyzer.Tests
             CallIDClass call = Call("call-1");
 
             DeviceClass microphone = call.devicesList.Single(d => d.deviceType == DeviceType.AVAILABLE);
-            Assert.Equal(("Jabra Headset Microphone", "DVDT_AudioCapture", "0b0e:0412"), (microphone.Name, microphone.Type, microphone.vidpid));
+            Assert.Equal(("Jabra Headset Microphone", "DVDT_AudioCapture", "0b0e:0412", "10.0.1"), (microphone.Name, microphone.Type, microphone.vidpid, microphone.DriverVersion));
             DeviceClass hid = call.devicesList.Single(d => d.deviceType == DeviceType.AVAILABLE_HID_CONTROLS);
             Assert.Equal(("0b0e:0412", "True"), (hid.vidpid, hid.UCQ));
             Assert.Equal(new[] { "Hook Switch (0x000b0020)", "Phone Mute (0x000b002f)", "" }, hid.Capabilities.Split(Environment.NewLine));
@@ -215,6 +215,9 @@ namespace RTOP_Analyzer.Tests
             DeviceEventsClass hook = Assert.Single(call.deviceEventsDict["0b0e:0412"]);
             Assert.Equal(("Dec 10 14:00:04.000", "Jabra Headset Microphone", "OffHook", "Device", "Application", "Event propogated"),
                 (hook.timestamp, hook.deviceName, hook.eventName, hook.from, hook.to, hook.remarks));
+
+            // Logs opened next, with no devices enumerated, keep none of these.
+            Assert.Empty(Open(Sample("rules")).callIDDict["nodata"].devicesList);
         }
 
         // Job 17: Errors/Warnings tab.
@@ -248,6 +251,9 @@ namespace RTOP_Analyzer.Tests
                 (call.callSummary.connectorVer, call.callSummary.MEVersion, call.callSummary.connectionStatus, call.bound));
             Assert.Equal(("13:08:37.000", "13:08:45.000", "8 Secs"),
                 (call.callSummary.callStartedAt, call.callSummary.callFinishedAt, call.callSummary.callDuration));
+
+            GeneralInfo reopened = Open(Sample("legacy")).genInfo;
+            Assert.Equal(("Jan 01 2026", "Jan 01 2027"), (reopened.certValidFrom, reopened.certValidUntil));
         }
 
         // The rules that the jobs rest on, one call each in SampleLogs/rules.
@@ -309,6 +315,7 @@ namespace RTOP_Analyzer.Tests
 
             Assert.Equal(("Conference", "Audio(SENDRECV) Only"), (summary.callType, summary.audioVideo));
             Assert.Contains(" joined a conference.", summary.summaryDescription);
+            Assert.Equal("UCCAPI/16.0.5000 OC/16.0.5000 (Skype for Business)", summary.SfBVersion.TrimEnd('\r'));
         }
 
         [Fact]

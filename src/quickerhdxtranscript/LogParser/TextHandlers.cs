@@ -1634,7 +1634,7 @@ namespace TextHandlersNS
             time += ts.Hours == 0 ? "" : ts.Hours.ToString() + "Hrs ";
             time += ts.Minutes == 0 ? "" : ts.Minutes.ToString() + "Mins ";
             time += ts.Seconds == 0 ? "0" : ts.Seconds.ToString();
-            time += ts.Milliseconds == 0 ? " Secs" : "." + ts.Milliseconds.ToString() + "Secs";
+            time += ts.Milliseconds == 0 ? " Secs" : "." + ts.Milliseconds.ToString("D3") + "Secs";
 
             callIDInst.callSummary.callDuration = time;
         }
@@ -2220,7 +2220,7 @@ namespace TextHandlersNS
                     {
                         if(sipMsg.body.Contains(Constants.Lync_UserAgent) || sipMsg.body.Contains(Constants.Lync_USERAGENT))
                         {
-                            callIDInst.callSummary.SfBVersion = getNextWord(sipMsg.body.Substring(sipMsg.body.IndexOf(Constants.Lync_UserAgent) + Constants.Lync_UserAgent.Length), '\n');
+                            callIDInst.callSummary.SfBVersion = getNextWord(sipMsg.body.Substring(sipMsg.body.IndexOf(Constants.Lync_UserAgent, StringComparison.OrdinalIgnoreCase) + Constants.Lync_UserAgent.Length), '\n');
                         }
                     }
                 }
@@ -3148,6 +3148,8 @@ namespace TextHandlersNS
             gQoeEndpointLine = string.Empty;
             currentCallID = string.Empty;
             b_IsVersionHandled = false;
+            b_IsCertHandled = false;
+            gDevicesList = new List<DeviceClass>();
         }
     }
 }
