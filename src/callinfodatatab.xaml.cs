@@ -132,7 +132,7 @@ namespace RTOP_Analyzer
             attributesToExclude.Add("PresentationVideoPlaybackWidth");
             attributesToExclude.Add("PresentationVideoPlaybackHeight");
             attributesToExclude.Add("PresentationVideoPlaybackPictureAspectRatioNum");
-            attributesToExclude.Add("PresentationVideoPlaybackPictureAspectRatioDenom ");
+            attributesToExclude.Add("PresentationVideoPlaybackPictureAspectRatioDenom");
             attributesToExclude.Add("PresentationVideoPlaybackCurrentRate");
             attributesToExclude.Add("PresentationVideoPlaybackAverageRate");
             attributesToExclude.Add("PresentationTransmitResolutionConstraint");
@@ -179,11 +179,10 @@ namespace RTOP_Analyzer
                     audioItem = snapshot.rtpInfo.rtpInfoItemList[0];
                     videoItem = snapshot.rtpInfo.rtpInfoItemList[1];
                 }
-                else return;
 
                 _timeStampList.Add(snapshot.timestamp);
 
-                for(int i = 0; i < currentSendingRecevingDSMembersCount; i++)
+                for(int i = 0; audioItem != null && i < currentSendingRecevingDSMembersCount; i++)
                 {
                     KeyValuePair<String, String> cR = audioItem.currentReceiving.currentSendingReceivingkv[i];
                     KeyValuePair<String, String> vR = videoItem.currentReceiving.currentSendingReceivingkv[i];
@@ -201,7 +200,7 @@ namespace RTOP_Analyzer
 
                 }
 
-                for (int i = 0; i < totalSendingReceivingDSMembersCount; i++)
+                for (int i = 0; audioItem != null && i < totalSendingReceivingDSMembersCount; i++)
                 {
                     KeyValuePair<String, String> cR = audioItem.totalReceiving.totalSendingReceivingkv[i];
                     KeyValuePair<String, String> vR = videoItem.totalReceiving.totalSendingReceivingkv[i];

@@ -228,7 +228,7 @@ namespace UIManagerNS
                 if (msg != null)
                 {
                     //Make a seperate SDP Entry to show SDP Flow State
-                    if (((msg.source.Contains(ConstantsNS.Constants.SIPMsgSrcDestInitialIP)) && (msg.source.Contains(ConstantsNS.Constants.SIPMsgSrcDestInitialIP))) && (msg.offerAnswerState.Length > 0))
+                    if (((msg.source.Contains(ConstantsNS.Constants.SIPMsgSrcDestInitialIP)) && (msg.dest.Contains(ConstantsNS.Constants.SIPMsgSrcDestInitialIP))) && (msg.offerAnswerState.Length > 0))
                     {
                         sdpState = true;
                     }
@@ -543,7 +543,7 @@ namespace UIManagerNS
                 }
 
                 Expander callIDThumbnailsExpander = new Expander { Header = callIDExpanderLable };
-                callIDThumbnailsExpander.IsExpanded = true;
+                callIDThumbnailsExpander.IsExpanded = (excol == ExpandCollapse.EXPANDALL);
                 callIDThumbnailsExpander.Content = wp;
                 
                 updateUIElements.ThumbnailsGroup.Add(callIDThumbnailsExpander);
@@ -903,7 +903,10 @@ namespace UIManagerNS
 
         private void SIPMessagesListbox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            LyncSIPMessage sipMessage = ((sender as System.Windows.Controls.ListBox).SelectedItem as TextBlockExt).sipMsg;
+            TextBlockExt selectedTextBlock = (sender as System.Windows.Controls.ListBox).SelectedItem as TextBlockExt;
+            if (selectedTextBlock == null)
+                return;
+            LyncSIPMessage sipMessage = selectedTextBlock.sipMsg;
             
             //Call ID is not the correct index of window, so directly pass the object reference to fill up the UI elements
             SIPMessagesWindow.SIPMessagesTabClass sipWindow = null;

@@ -242,17 +242,17 @@ namespace RTOP_Analyzer
                             innerWidth -= innerHeight;
                         }
                     }
-
-                    if (BorderThickness > 0)
-                    {
-                        Pen borderPen = new Pen(BorderColor, BorderThickness);
-                        drawingContext.DrawRectangle(null, borderPen, rect);
-                    }
                 }
                 finally
                 {
                     drawingContext.Pop();
                 }
+            }
+
+            if (BorderThickness > 0)
+            {
+                Pen borderPen = new Pen(BorderColor, BorderThickness);
+                drawingContext.DrawRectangle(null, borderPen, rect);
             }
         }
 
@@ -788,8 +788,8 @@ namespace RTOP_Analyzer
                 {
                     _dataPoints.CollectionChanged +=
                     new NotifyCollectionChangedEventHandler(ProcessCollectionChanged);
-                    InvalidateVisual();
                 }
+                InvalidateVisual();
             }
 
         }
