@@ -11,7 +11,7 @@ namespace LOPErrorsWarningsWindow
 
 
     /// <summary>
-    ///  code behind for errorswarningstab.xaml; lists the errors and warnings of a call
+    ///  code behind for ErrorsWarningsTab.xaml; lists the errors and warnings of a call
     ///  and lets the user copy an entry or open its file.
     /// </summary>
     public partial class ErrorsWarningsTabClass : UserControl
