@@ -21,16 +21,16 @@ namespace RTOP_Analyzer
         public const double LEGEND_MARK_FONT_SIZE = 10.0;
         public const int POINTS_COUNT = 20;
 
-        public static DependencyProperty BackgroundColorPropery;
-        public static DependencyProperty LineColorPropery;
-        public static DependencyProperty LineThicknessPropery;
-        public static DependencyProperty GridColorPropery;
-        public static DependencyProperty ShowGridPropery;
-        public static DependencyProperty GridCellWidthPropery;
-        public static DependencyProperty VerticalGridStepsPropery;
-        public static DependencyProperty ItemWidthPropery;
-        public static DependencyProperty BorderColorPropery;
-        public static DependencyProperty BorderThicknessPropery;
+        public static DependencyProperty BackgroundColorProperty;
+        public static DependencyProperty LineColorProperty;
+        public static DependencyProperty LineThicknessProperty;
+        public static DependencyProperty GridColorProperty;
+        public static DependencyProperty ShowGridProperty;
+        public static DependencyProperty GridCellWidthProperty;
+        public static DependencyProperty VerticalGridStepsProperty;
+        public static DependencyProperty ItemWidthProperty;
+        public static DependencyProperty BorderColorProperty;
+        public static DependencyProperty BorderThicknessProperty;
         public static DependencyProperty ShowLegendProperty;
         public static DependencyProperty LegendWidthProperty;
         public static DependencyProperty LegendCaptionProperty;
@@ -47,57 +47,57 @@ namespace RTOP_Analyzer
             FrameworkPropertyMetadata fmeta
                 = new FrameworkPropertyMetadata(Brushes.Transparent);
             fmeta.AffectsRender = true;
-            BackgroundColorPropery = DependencyProperty.Register(
+            BackgroundColorProperty = DependencyProperty.Register(
                 nameof(BackgroundColor),
                 typeof(Brush), typeof(NetworkGraph), fmeta);
 
             fmeta = new FrameworkPropertyMetadata(Colors.Blue);
             fmeta.AffectsRender = true;
-            LineColorPropery = DependencyProperty.Register(
+            LineColorProperty = DependencyProperty.Register(
                 nameof(LineColor),
                 typeof(Color), typeof(NetworkGraph), fmeta);
             fmeta = new FrameworkPropertyMetadata(LINE_THICKNESS);
             fmeta.AffectsRender = true;
-            LineThicknessPropery = DependencyProperty.Register(
+            LineThicknessProperty = DependencyProperty.Register(
                 nameof(LineThickness),
                 typeof(int), typeof(NetworkGraph), fmeta);
 
             fmeta = new FrameworkPropertyMetadata(Brushes.LightGray);
             fmeta.AffectsRender = true;
-            GridColorPropery = DependencyProperty.Register(
+            GridColorProperty = DependencyProperty.Register(
                 nameof(GridColor),
                 typeof(Brush), typeof(NetworkGraph), fmeta);
             fmeta = new FrameworkPropertyMetadata(true);
             fmeta.AffectsRender = true;
-            ShowGridPropery = DependencyProperty.Register(
+            ShowGridProperty = DependencyProperty.Register(
                 nameof(ShowGrid),
                 typeof(bool), typeof(NetworkGraph), fmeta);
             fmeta = new FrameworkPropertyMetadata(GRID_WIDTH);
             fmeta.AffectsRender = true;
-            GridCellWidthPropery = DependencyProperty.Register(
+            GridCellWidthProperty = DependencyProperty.Register(
                 nameof(GridCellWidth),
                 typeof(int), typeof(NetworkGraph), fmeta);
             fmeta = new FrameworkPropertyMetadata(GRID_VERTICAL_STEPS);
             fmeta.AffectsRender = true;
-            VerticalGridStepsPropery = DependencyProperty.Register(
+            VerticalGridStepsProperty = DependencyProperty.Register(
                 nameof(VerticalGridSteps),
                 typeof(int), typeof(NetworkGraph), fmeta);
 
             fmeta = new FrameworkPropertyMetadata(STEP_SIZE);
             fmeta.AffectsRender = true;
-            ItemWidthPropery = DependencyProperty.Register(
+            ItemWidthProperty = DependencyProperty.Register(
                 nameof(ItemWidth),
                 typeof(int), typeof(NetworkGraph), fmeta);
 
 
             fmeta = new FrameworkPropertyMetadata(Brushes.Black);
             fmeta.AffectsRender = true;
-            BorderColorPropery = DependencyProperty.Register(
+            BorderColorProperty = DependencyProperty.Register(
                 nameof(BorderColor),
                 typeof(Brush), typeof(NetworkGraph), fmeta);
             fmeta = new FrameworkPropertyMetadata(BORDER_THICKNESS);
             fmeta.AffectsRender = true;
-            BorderThicknessPropery = DependencyProperty.Register(
+            BorderThicknessProperty = DependencyProperty.Register(
                 nameof(BorderThickness),
                 typeof(int), typeof(NetworkGraph), fmeta);
 
@@ -368,9 +368,9 @@ namespace RTOP_Analyzer
             float itemWidth = ItemWidth;
             double max = GetLastMax(items, Convert.ToInt32(rect.Width / itemWidth) + 1);
 
-            Color lineColor = System.Windows.Media.Color.FromArgb((Byte)200, color.R, color.G, color.B);
+            Color lineColor = System.Windows.Media.Color.FromArgb(200, color.R, color.G, color.B);
             Pen guidePen = new Pen(new SolidColorBrush(lineColor), 1.0);
-            Color overheadColor = System.Windows.Media.Color.FromArgb((Byte)100, color.R, color.G, color.B);
+            Color overheadColor = System.Windows.Media.Color.FromArgb(100, color.R, color.G, color.B);
             Pen overheadPen = new Pen(new SolidColorBrush(overheadColor), 1.0);
 
             CreateAndPushGuideLines(drawingContext, guidePen, rect);
@@ -393,7 +393,7 @@ namespace RTOP_Analyzer
                     double currentY = rect.Y + rect.Height - ((float)items[currentIndex]) * step - 4.0;
                     double currentX = previousX;
 
-                    List<Point> points = GetBezierPoints1(new PointD(currentX, currentY),
+                    List<Point> points = GetBezierPoints(new PointD(currentX, currentY),
                                                itemWidth > 4.0 ? new PointD(currentX + itemWidth / 3, currentY) : new PointD(finishX, currentY),
                                                 itemWidth > 4.0 ? new PointD(finishX - itemWidth / 3, previousY) : new PointD(currentX, previousY),
                                                new PointD(finishX, previousY)
@@ -411,7 +411,7 @@ namespace RTOP_Analyzer
                     }
                     for (int j = 1; j < points.Count; j++)
                     {
-                        CheckAndInsetMissingPoint(points, j - 1, j);
+                        CheckAndInsertMissingPoint(points, j - 1, j);
                     }
                     if (currentIndex != items.Count - 1)
                     {
@@ -453,7 +453,7 @@ namespace RTOP_Analyzer
             return max;
         }
 
-        public List<Point> GetBezierPoints1(PointD A, PointD B, PointD C, PointD D)
+        public List<Point> GetBezierPoints(PointD A, PointD B, PointD C, PointD D)
         {
             List<Point> points = new List<Point>();
             for (double t = 0.0; t <= 1.0; t += 0.05)
@@ -624,22 +624,22 @@ namespace RTOP_Analyzer
             return retVal;
         }
 
-        private void CheckAndInsetMissingPoint(List<Point> points, int start, int stop)
+        private void CheckAndInsertMissingPoint(List<Point> points, int start, int stop)
         {
             if (start == stop)
                 return;
-            Point i = points[start];
+            Point startPoint = points[start];
             Point stopPoint = points[stop];
-            if (Math.Abs(i.X - stopPoint.X) > 1)
+            if (Math.Abs(startPoint.X - stopPoint.X) > 1)
             {
-                double newX = Math.Min(i.X, stopPoint.X) +
+                double newX = Math.Min(startPoint.X, stopPoint.X) +
                     Math.Abs(points[start].X - points[stop].X) / 2;
-                double newY = Math.Min(i.Y, stopPoint.Y) +
+                double newY = Math.Min(startPoint.Y, stopPoint.Y) +
                     Math.Abs(points[start].Y - points[stop].Y) / 2;
                 points.Insert(start + 1, new Point(Convert.ToInt32(newX), Convert.ToInt32(newY)));
                 stop++;
-                CheckAndInsetMissingPoint(points, start, start + 1);
-                CheckAndInsetMissingPoint(points, start + 1, stop);
+                CheckAndInsertMissingPoint(points, start, start + 1);
+                CheckAndInsertMissingPoint(points, start + 1, stop);
             }
             return;
         }
@@ -650,62 +650,62 @@ namespace RTOP_Analyzer
 
         public Brush BackgroundColor
         {
-            get { return (Brush)GetValue(BackgroundColorPropery); }
-            set { SetValue(BackgroundColorPropery, value); }
+            get { return (Brush)GetValue(BackgroundColorProperty); }
+            set { SetValue(BackgroundColorProperty, value); }
         }
 
         public Color LineColor
         {
-            get { return (Color)GetValue(LineColorPropery); }
-            set { SetValue(LineColorPropery, value); }
+            get { return (Color)GetValue(LineColorProperty); }
+            set { SetValue(LineColorProperty, value); }
         }
 
         public int LineThickness
         {
-            get { return (int)GetValue(LineThicknessPropery); }
-            set { SetValue(LineThicknessPropery, value); }
+            get { return (int)GetValue(LineThicknessProperty); }
+            set { SetValue(LineThicknessProperty, value); }
         }
 
         public Brush GridColor
         {
-            get { return (Brush)GetValue(GridColorPropery); }
-            set { SetValue(GridColorPropery, value); }
+            get { return (Brush)GetValue(GridColorProperty); }
+            set { SetValue(GridColorProperty, value); }
         }
 
         public bool ShowGrid
         {
-            get { return (bool)GetValue(ShowGridPropery); }
-            set { SetValue(ShowGridPropery, value); }
+            get { return (bool)GetValue(ShowGridProperty); }
+            set { SetValue(ShowGridProperty, value); }
         }
 
         public int ItemWidth
         {
-            get { return (int)GetValue(ItemWidthPropery); }
-            set { SetValue(ItemWidthPropery, value); }
+            get { return (int)GetValue(ItemWidthProperty); }
+            set { SetValue(ItemWidthProperty, value); }
         }
 
         public int GridCellWidth
         {
-            get { return (int)GetValue(GridCellWidthPropery); }
-            set { SetValue(GridCellWidthPropery, value); }
+            get { return (int)GetValue(GridCellWidthProperty); }
+            set { SetValue(GridCellWidthProperty, value); }
         }
 
         public int VerticalGridSteps
         {
-            get { return (int)GetValue(VerticalGridStepsPropery); }
-            set { SetValue(VerticalGridStepsPropery, value); }
+            get { return (int)GetValue(VerticalGridStepsProperty); }
+            set { SetValue(VerticalGridStepsProperty, value); }
         }
 
         public Brush BorderColor
         {
-            get { return (Brush)GetValue(BorderColorPropery); }
-            set { SetValue(BorderColorPropery, value); }
+            get { return (Brush)GetValue(BorderColorProperty); }
+            set { SetValue(BorderColorProperty, value); }
         }
 
         public int BorderThickness
         {
-            get { return (int)GetValue(BorderThicknessPropery); }
-            set { SetValue(BorderThicknessPropery, value); }
+            get { return (int)GetValue(BorderThicknessProperty); }
+            set { SetValue(BorderThicknessProperty, value); }
         }
 
         public bool ShowLegend
