@@ -310,28 +310,28 @@ namespace RTOP_Analyzer
         {
             simulcastSessionsGridx.Columns.Add(getColumnHeader(ConstantsNS.Constants.NoSessionsFound, ConstantsNS.Constants.NoSessionsFound));
         }
-        DataGridColumn getColumnHeader(string v1, string v2)
+        DataGridColumn getColumnHeader(string header, string bindingPath)
         {
             DataGridTextColumn col = new DataGridTextColumn();
-            col.Header = v1;
+            col.Header = header;
             // to save time and copy code, binding is of same string name
-            col.Binding = new System.Windows.Data.Binding(v2);
+            col.Binding = new System.Windows.Data.Binding(bindingPath);
             return col;
         }
 
-        CurrentAndTotalDataGridClass addRowCurrentAndTotal(string a, string s, string r)
+        CurrentAndTotalDataGridClass addRowCurrentAndTotal(string attribute, string sending, string receiving)
         {
             CurrentAndTotalDataGridClass newRow = new CurrentAndTotalDataGridClass();
-            newRow.Attribute = a;
-            newRow.Sending = s;
-            newRow.Receiving = r;
+            newRow.Attribute = attribute;
+            newRow.Sending = sending;
+            newRow.Receiving = receiving;
             return newRow;
         }
-        MediaInfoDataGridClass addRowMediaInfo(string a, string v, bool header = false)
+        MediaInfoDataGridClass addRowMediaInfo(string attribute, string value, bool header = false)
         {
             MediaInfoDataGridClass newRow = new MediaInfoDataGridClass();
-            newRow.Attribute = a;
-            newRow.AttributeValue = v;
+            newRow.Attribute = attribute;
+            newRow.AttributeValue = value;
             return newRow;
         }
         private void callInfoSlider_ValueChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<double> e)

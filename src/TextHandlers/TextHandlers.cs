@@ -3073,23 +3073,23 @@ namespace TextHandlersNS
             return null;
         }
 
-        private static string getVirtualizationFlagStr(string p)
+        private static string getVirtualizationFlagStr(string virtualizationFlag)
         {
             string str = string.Empty;
-            str += p + " => ";
-            if (p == "0")
+            str += virtualizationFlag + " => ";
+            if (virtualizationFlag == "0")
             {
                 str += Constants.Physical_Machine;
             }
-            else if (p == "8")
+            else if (virtualizationFlag == "8")
             {
                 str += Constants.Xen_Hypervisor;
             }
-            else if (p == "1")
+            else if (virtualizationFlag == "1")
             {
                 str += Constants.MS_HyperV;
             }
-            else if (p == "2")
+            else if (virtualizationFlag == "2")
             {
                 str += Constants.VMW_Hypervisor;
             }
@@ -3100,16 +3100,16 @@ namespace TextHandlersNS
             return str;
         }
 
-        private static string getIceWarningsFlagString(string c)
+        private static string getIceWarningsFlagString(string iceWarningFlags)
         {
             int iVal = 0;
-            if (!Int32.TryParse(c, out iVal))
+            if (!Int32.TryParse(iceWarningFlags, out iVal))
             {
-                return c;
+                return iceWarningFlags;
             }
 
             string updatedString = string.Empty;
-            updatedString += c + " => ";
+            updatedString += iceWarningFlags + " => ";
             if (iVal == 0)
             {
                 updatedString += Constants.iceWarningFlags[0] + ", ";
